@@ -1,0 +1,32 @@
+using UnityEngine;
+
+public class EyeController : MonoBehaviour {
+	
+	// The centre of the eye movement circle, in local space.
+	private Vector3 center;
+
+	// The distance by which the eye moves away from the centre.
+	public float rot=0.015f;
+
+	// Use this for initialization
+	void Start () {
+		center = transform.localPosition;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+		Vector3 mouth = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+        // The direction from the centre towards the pointer, normalized.
+        mouth.z = 0;
+        Vector3 offset = mouth - center;
+        // Has no length when the pointer is exactly at center, and the division then gives NaN.
+        offset /= offset.magnitude;
+        // Scale the direction to the movement distance.
+        offset *= rot;
+        // With rot 0.015, the eye always sits 0.015 units from center, pointing toward the cursor.
+        transform.localPosition = center + offset;
+		
+        
+	}
+}
