@@ -55,7 +55,7 @@ namespace Holoville.HOTween
             elapsed += dt;
             if (!complete) Apply(duration <= 0 ? 1 : Mathf.Clamp01(elapsed / duration));
             if (!complete) return false;
-            onComplete?.Invoke();
+            if (onComplete != null) Engine.Guard(() => onComplete());
             return true;
         }
 

@@ -40,6 +40,21 @@ namespace UnityEngine
             return (T)map[original];
         }
 
+        /// <summary>As the engine's serializer leaves them: no serialized array, list or string is null.</summary>
+        internal static void Defaults(Component c)
+        {
+            if (c.GetType().Assembly == typeof(Object).Assembly) return;
+            for (var t = c.GetType(); t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
+                foreach (var f in t.GetFields(Declared))
+                    if (Serialized(f) && f.GetValue(c) == null)
+                    {
+                        var ft = f.FieldType;
+                        if (ft.IsArray) f.SetValue(c, Array.CreateInstance(ft.GetElementType(), 0));
+                        else if (ft == typeof(string)) f.SetValue(c, "");
+                        else if (ft.IsGenericType && typeof(IList).IsAssignableFrom(ft)) f.SetValue(c, Activator.CreateInstance(ft));
+                    }
+        }
+
         static GameObject Make(Transform src, Transform parent, Dictionary<Object, Object> map)
         {
             var go = new GameObject(src.gameObject.name) { tag = src.gameObject.tag, layer = src.gameObject.layer };

@@ -45,6 +45,9 @@ namespace UnityEngine
         }
         internal static readonly List<Action> resets = new List<Action>();
 
+        /// <summary>The host's look-up: a scene object by name, active or not.</summary>
+        public static GameObject Find(string name) => objects.FirstOrDefault(o => !o.destroyed && o.name == name);
+
         public static void RegisterScene(string name, Action build) { scenes[name] = build; }
         /// <summary>Makes the object an asset: out of the scene, never updated or found.</summary>
         public static GameObject Prefab(GameObject go)
@@ -106,6 +109,13 @@ namespace UnityEngine
         }
         public static void Key(KeyCode key) { Input.keys.Add(key); Step(); }
         static Vector3 ToScreen(Vector3 world) => Camera.main.WorldToScreenPoint(world);
+
+        /// <summary>Runs a library's call into the game; an exception is logged, as the engine does.</summary>
+        internal static void Guard(Action a)
+        {
+            try { a(); }
+            catch (Exception ex) { Debug.LogError(ex.ToString()); }
+        }
 
         internal static IEnumerable<T> Live<T>() where T : Component =>
             objects.ToList().Where(o => !o.destroyed).SelectMany(o => o.components.OfType<T>().ToList()).Where(c => !c.destroyed);
@@ -193,6 +203,13 @@ namespace UnityEngine
         static void DestroyNow(GameObject root)
         {
             root.transform.SetParent(null, false);
+            var gone = root.transform.Hierarchy().Select(t => t.gameObject).ToHashSet();
+            foreach (var (a, b) in contacts.Where(p => gone.Contains(p.Item1.gameObject) || gone.Contains(p.Item2.gameObject)).ToList())
+            {
+                contacts.Remove((a, b));
+                if (!gone.Contains(a.gameObject)) Send(a.gameObject, "OnTriggerExit2D", b);
+                if (!gone.Contains(b.gameObject)) Send(b.gameObject, "OnTriggerExit2D", a);
+            }
             foreach (var t in root.transform.Hierarchy().ToList())
             {
                 t.gameObject.destroyed = true;

@@ -94,6 +94,7 @@ namespace UnityEngine
                     if (GetComponent(t) == null) AddComponent(t);
             var c = (Component)Activator.CreateInstance(type, true);
             c.gameObject = this;
+            Cloner.Defaults(c);
             components.Add(c);
             return c;
         }
