@@ -62,15 +62,16 @@ public class ButtonControl : MonoBehaviour
         // Level 1 is always marked unlocked, so starting from the menu never leaves it locked.
         PlayerPrefs.SetInt("UnlockLevel1", 1);
         MyAdsManager.Instance.HideBanner();
-        // Scene 0 tells the Loading scene which destination to open afterwards.
+        // NextScreen tells the Loading scene which screen to open afterwards: the choice screen.
         PlayerPrefs.SetInt("Scene", 0);
+        Loading.NextScreen = "Select";
         Application.LoadLevel("Loading");
     }
 
     /// <summary>
     /// PlayGame1 to PlayGame10 follow one pattern: mark level N unlocked, then go through Loading
-    /// with Scene set to N while the ad count is below 11, or load PlayN directly once it reaches
-    /// 11.
+    /// with NextScreen set to PlayN while the ad count is below 11, or load PlayN directly once it
+    /// reaches 11.
     /// </summary>
     void PlayGame1()
     {
@@ -83,6 +84,7 @@ public class ButtonControl : MonoBehaviour
         {
             MyAdsManager.Instance.HideBanner();
             PlayerPrefs.SetInt("Scene", 1);
+            Loading.NextScreen = "Play1";
 
             Application.LoadLevel("Loading");
         }
@@ -103,6 +105,7 @@ public class ButtonControl : MonoBehaviour
         {
             MyAdsManager.Instance.HideBanner();
             PlayerPrefs.SetInt("Scene", 2);
+            Loading.NextScreen = "Play2";
 
             Application.LoadLevel("Loading");
         }
@@ -122,6 +125,7 @@ public class ButtonControl : MonoBehaviour
         {
             MyAdsManager.Instance.HideBanner();
             PlayerPrefs.SetInt("Scene", 3);
+            Loading.NextScreen = "Play3";
 
             Application.LoadLevel("Loading");
         }
@@ -141,6 +145,7 @@ public class ButtonControl : MonoBehaviour
         {
             MyAdsManager.Instance.HideBanner();
             PlayerPrefs.SetInt("Scene", 4);
+            Loading.NextScreen = "Play4";
 
             Application.LoadLevel("Loading");
         }
@@ -161,6 +166,7 @@ public class ButtonControl : MonoBehaviour
         {
             MyAdsManager.Instance.HideBanner();
             PlayerPrefs.SetInt("Scene", 5);
+            Loading.NextScreen = "Play5";
 
             Application.LoadLevel("Loading");
         }
@@ -180,6 +186,7 @@ public class ButtonControl : MonoBehaviour
         {
             MyAdsManager.Instance.HideBanner();
             PlayerPrefs.SetInt("Scene", 6);
+            Loading.NextScreen = "Play6";
 
             Application.LoadLevel("Loading");
         }
@@ -199,6 +206,7 @@ public class ButtonControl : MonoBehaviour
         {
             MyAdsManager.Instance.HideBanner();
             PlayerPrefs.SetInt("Scene", 7);
+            Loading.NextScreen = "Play7";
 
             Application.LoadLevel("Loading");
         }
@@ -219,6 +227,7 @@ public class ButtonControl : MonoBehaviour
         {
             MyAdsManager.Instance.HideBanner();
             PlayerPrefs.SetInt("Scene", 8);
+            Loading.NextScreen = "Play8";
 
             Application.LoadLevel("Loading");
         }
@@ -239,6 +248,7 @@ public class ButtonControl : MonoBehaviour
         {
             MyAdsManager.Instance.HideBanner();
             PlayerPrefs.SetInt("Scene", 9);
+            Loading.NextScreen = "Play9";
 
             Application.LoadLevel("Loading");
         }
@@ -258,6 +268,7 @@ public class ButtonControl : MonoBehaviour
         {
             MyAdsManager.Instance.HideBanner();
             PlayerPrefs.SetInt("Scene", 10);
+            Loading.NextScreen = "Play10";
 
             Application.LoadLevel("Loading");
         }
