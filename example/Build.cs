@@ -111,6 +111,7 @@ public static class Build
         Engine.RegisterScene("Home", Scenes.Home);
         Engine.RegisterScene("Loading", Scenes.Loading);
         Engine.RegisterScene("Select", Scenes.Select);
+        Engine.RegisterScene("SelectDone", Scenes.SelectDone);
         Engine.RegisterPrefab("BoxExit", Scenes.BoxExit());
     }
 }

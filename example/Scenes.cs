@@ -54,13 +54,94 @@ public static class Scenes
     public static readonly string[] BuyerNames = { "Buyer1", "Buyer2", "Buyer3", "Buyer4", "Buyer5_1", "Buyer5_2" };
 
     /// <summary>The shop: scraps to clean with the vacuum, then the customers come in.</summary>
-    public static void Select()
+    public static void Select() { Shop(false); }
+
+    /// <summary>The shop after the money screen: the customers stand, the served one leaves.</summary>
+    public static void SelectDone() { Shop(true); }
+
+    static void Shop(bool done)
     {
         var cam = Build.Camera();
-        Build.Music();
+        var music = Build.Music();
         var effects = Build.Effects();
+        GameSounds();
 
-        var shop = Build.Hidden(Build.Obj("GrShowBuyer"));
+        var shop = Build.Obj("GrShowBuyer");
+        var show = shop.AddComponent<ShowBuyer>();
+        show.IsSelect2 = done;
+        shop.AddComponent<AudioSource>();
+        show.audio_dooropen = Build.Clip("dooropen");
+        show.audio_doorclose = Build.Clip("doorclose");
+        var door = Build.Obj("Door", 7, 0, shop);
+        Build.Animator(door);
+        show.Door = door;
+        if (!done) Vacuum(Build.Hidden(shop), effects);
+
+        var popups = Enumerable.Range(1, 5).Select(Popup).ToArray();
+        GameObject Customer(int i, string name, bool standing)
+        {
+            var places = new[] { (-4f, -1f), (-1.5f, -1f), (1f, -1f), (3.5f, -1f), (-4f, -1f), (-1.5f, -1f) };
+            var b = Build.Hidden(Build.Obj(name, 7, -1, shop));
+            b.AddComponent<AudioSource>();
+            var id = i < 4 ? i + 1 : 5;
+            var think = Think(b, popups[id - 1], popups.Where((p, k) => k != id - 1).ToArray(), id);
+            var pos = Build.Obj(name + "Pos", places[i].Item1, places[i].Item2, shop).transform;
+            var ani = Build.Obj("Skeleton", 0, 0, b).AddComponent<SkeletonAnimation>();
+            if (standing) b.transform.position = pos.position;
+            if (i == 2)
+            {
+                var b3 = b.AddComponent<Buyer3>();
+                (b3.Door, b3.ani, b3.NewPos, b3.time, b3.Think, b3.IsAtScreenSelect2) = (door, ani, pos, 4, think, standing);
+                b3.NewPos2 = Build.Obj(name + "Pos2", 2, -1, shop).transform;
+            }
+            else if (i == 3)
+            {
+                var b4 = b.AddComponent<Buyer4>();
+                (b4.Door, b4.anibt, b4.Think, b4.NewPos1, b4.IsAtScreenSelect2) = (door, ani, think, pos, standing);
+                b4.aniquaylung = Build.Hidden(Build.Obj("SkeletonBack", 0, 0, b)).AddComponent<SkeletonAnimation>();
+                b4.NewPos2 = Build.Obj(name + "Pos2", 4.5f, 0, shop).transform;
+                b4.NewPos3 = Build.Obj(name + "Pos3", 4, -1, shop).transform;
+                b4.NewPos4 = Build.Obj(name + "Pos4", 5, -1, shop).transform;
+            }
+            else
+            {
+                var b1 = b.AddComponent<Buyer>();
+                (b1.Door, b1.ani, b1.NewPos, b1.time, b1.Think, b1.IsAtScreenSelect2) = (door, ani, pos, 4, think, standing);
+            }
+            return b;
+        }
+        var buyers = Enumerable.Range(0, 6).Select(i => Customer(i, BuyerNames[i], done)).ToArray();
+        (show.Buyer1, show.Buyer2, show.Buyer3, show.Buyer4, show.Buyer5_1, show.Buyer5_2) =
+            (buyers[0], buyers[1], buyers[2], buyers[3], buyers[4], buyers[5]);
+        if (done)
+        {
+            var leaving = Enumerable.Range(1, 5).Select(k =>
+            {
+                var d = Build.Hidden(Build.Obj("BuyerDone" + k, k == 5 ? -4 : -4 + 2.5f * (k - 1), -1, shop));
+                Build.Obj("Skeleton", 0, 0, d).AddComponent<SkeletonAnimation>().AnimationName = "di";
+                return d;
+            }).ToArray();
+            (show.BuyerDone1, show.BuyerDone2, show.BuyerDone3, show.BuyerDone4, show.BuyerDone5) =
+                (leaving[0], leaving[1], leaving[2], leaving[3], leaving[4]);
+            var coming = Enumerable.Range(0, 6).Select(i => Customer(i, BuyerNames[i].Replace("Buyer", "BuyerNew"), false)).ToArray();
+            (show.BuyerNew1, show.BuyerNew2, show.BuyerNew3, show.BuyerNew4, show.BuyerNew5_1, show.BuyerNew5_2) =
+                (coming[0], coming[1], coming[2], coming[3], coming[4], coming[5]);
+        }
+
+        var chuquan = Build.Hidden(Build.Obj("ChuquanThink", -6, 2, shop));
+        var st = chuquan.AddComponent<ShowThink>();
+        st.Root = Build.Obj("Bubble", 0, 0.5f, chuquan, -1);
+        st.renderIcon = Build.Renderer(st.Root);
+        st.spriteIcon = Build.Sprites("think", 3);
+        Build.Button(st.Root, chuquan, "LoadScreenDressChuquan");
+        st.GrDressup = DressUp(shop, cam);
+        st.GrSelect = shop;
+        st.Campos = cam.transform;
+        show.ChuquanThink = chuquan;
+    }
+
+    static void Vacuum(GameObject shop, SoundEffect effects)
+    {
         var vacuum = Build.Obj("Mayhutbui", -5, -3);
         Build.Renderer(vacuum);
         Build.Box(vacuum);
@@ -80,60 +161,65 @@ public static class Scenes
             Build.Box(rac, 0.5f, 0.5f);
             rac.AddComponent<RacClean>().Target = mouth.transform;
         }
+    }
 
-        var show = shop.AddComponent<ShowBuyer>();
-        shop.AddComponent<AudioSource>();
-        show.audio_dooropen = Build.Clip("dooropen");
-        show.audio_doorclose = Build.Clip("doorclose");
-        var door = Build.Obj("Door", 7, 0, shop);
-        Build.Animator(door);
-        show.Door = door;
+    /// <summary>The game sounds (ConTrollerSound) and the tailor they make laugh.</summary>
+    static void GameSounds()
+    {
+        var go = Build.Obj("SoundGame");
+        var s = go.AddComponent<ConTrollerSound>();
+        (s.cuoi, s.noi, s.game) = (go.AddComponent<AudioSource>(), go.AddComponent<AudioSource>(), go.AddComponent<AudioSource>());
+        (s.clipCuoi, s.clipNoi, s.SoundGame) = (Build.Clips("laugh", 2), Build.Clips("talk", 2), Build.Clips("game", 6));
+        s.thoMay = Build.Obj("ThoMayAnimator", 0, 0, go);
+        Build.Animator(s.thoMay);
+    }
 
-        var popups = Enumerable.Range(1, 5).Select(Popup).ToArray();
-        var places = new[] { (-4f, -1f), (-1.5f, -1f), (1f, -1f), (3.5f, -1f), (-4f, -1f), (-1.5f, -1f) };
-        var buyers = new GameObject[6];
-        for (int i = 0; i < 6; i++)
+    /// <summary>The shopkeeper's dress-up group, at x 9: her outfit and the pickers that change it.</summary>
+    static GameObject DressUp(GameObject shop, Camera cam)
+    {
+        var gr = Build.Hidden(Build.Obj("GrDressup", 9, 0));
+        var effect = Engine.Prefab(Build.Obj("EffectChon"));
+        var tho = Build.Obj("ThoMay", 0, 0, gr);
+        GameObject[] Pieces(string kind, int n) => Enumerable.Range(0, n).Select(k => Build.Obj(kind + k, 0, 0, tho)).ToArray();
+        var save = tho.AddComponent<ControllerSaveTrangPhuc>();
+        (save.ListMu, save.ListAo, save.ListVay, save.ListQuan, save.ListCamTay) =
+            (Pieces("Mu", 6), Pieces("Ao", 6), Pieces("Vay", 8), Pieces("Quan", 6), Pieces("CamTay", 6));
+        var vay = tho.AddComponent<ThayVay>();
+        (vay.vay, vay.effect) = (save.ListVay, effect);
+        var mu = Build.Obj("ThayMu", 0, 0, gr).AddComponent<SelectMu>();
+        (mu.trangPhuc, mu.effect) = (save.ListMu, effect);
+        var ao = Build.Obj("ThayAo", 0, 0, gr).AddComponent<ThayAo>();
+        (ao.trangPhuc, ao.DoMacDinh, ao.effect) = (save.ListAo, save.ListQuan[1], effect);
+        var quan = Build.Obj("ThayQuan", 0, 0, gr).AddComponent<ThayQuan>();
+        (quan.trangPhuc, quan.DoMacDinh, quan.effect) = (save.ListQuan, save.ListAo[1], effect);
+        var tay = Build.Obj("CamTay", 0, 0, gr).AddComponent<SelectCamTay>();
+        (tay.trangPhuc, tay.effect) = (save.ListCamTay, effect);
+        var random = Build.Obj("BtRanDom", 3, 3, gr);
+        var r = random.AddComponent<BtRanDom>();
+        (r.ThoMay, r.thaymu, r.thayao, r.thayquan, r.camtay) = (tho, mu.gameObject, ao.gameObject, quan.gameObject, tay.gameObject);
+        Build.Button(random, random, "BtClick");
+
+        var panels = Enumerable.Range(0, 3).Select(k => Build.Obj("Panel" + k, -3, 2 - 2 * k, gr)).ToArray();
+        foreach (var p in panels) p.transform.localScale = new Vector3(0, 1, 0);
+        Build.Obj("MenuBadRoom", 0, 0, gr).AddComponent<MenuBadRoom>().chon = panels;
+        var menus = Enumerable.Range(0, 2).Select(k =>
         {
-            var b = buyers[i] = Build.Hidden(Build.Obj(BuyerNames[i], 7, -1, shop));
-            b.AddComponent<AudioSource>();
-            var id = i < 4 ? i + 1 : 5;
-            var think = Think(b, popups[id - 1], popups.Where((p, k) => k != id - 1).ToArray(), id);
-            var pos = Build.Obj(BuyerNames[i] + "Pos", places[i].Item1, places[i].Item2, shop).transform;
-            var ani = Build.Obj("Skeleton", 0, 0, b).AddComponent<SkeletonAnimation>();
-            if (i == 2)
-            {
-                var b3 = b.AddComponent<Buyer3>();
-                (b3.Door, b3.ani, b3.NewPos, b3.time, b3.Think) = (door, ani, pos, 4, think);
-                b3.NewPos2 = Build.Obj("Buyer3Pos2", 2, -1, shop).transform;
-            }
-            else if (i == 3)
-            {
-                var b4 = b.AddComponent<Buyer4>();
-                (b4.Door, b4.anibt, b4.Think, b4.NewPos1) = (door, ani, think, pos);
-                b4.aniquaylung = Build.Hidden(Build.Obj("SkeletonBack", 0, 0, b)).AddComponent<SkeletonAnimation>();
-                b4.NewPos2 = Build.Obj("Buyer4Pos2", 4.5f, 0, shop).transform;
-                b4.NewPos3 = Build.Obj("Buyer4Pos3", 4, -1, shop).transform;
-                b4.NewPos4 = Build.Obj("Buyer4Pos4", 5, -1, shop).transform;
-            }
-            else
-            {
-                var b1 = b.AddComponent<Buyer>();
-                (b1.Door, b1.ani, b1.NewPos, b1.time, b1.Think) = (door, ani, pos, 4, think);
-            }
-        }
-        (show.Buyer1, show.Buyer2, show.Buyer3, show.Buyer4, show.Buyer5_1, show.Buyer5_2) =
-            (buyers[0], buyers[1], buyers[2], buyers[3], buyers[4], buyers[5]);
+            var g = Build.Obj("GrMenu" + k, 5, 0, gr);
+            var t = g.AddComponent<TweenManager>();
+            (t.posNew, t.TimeMove) = (new Vector3(2, 0, 0), 0.5f);
+            return g;
+        }).ToArray();
+        var show = Build.Obj("CheckShowGR", 0, 0, gr).AddComponent<CheckShowGR>();
+        (show.gr_active, show.gr_disactive) = (menus[0], new[] { menus[1] });
+        var x = Build.Obj("BtX", 6, 3, gr);
+        Build.Button(x, x, "Click");
+        x.AddComponent<BtX>();
 
-        var chuquan = Build.Hidden(Build.Obj("ChuquanThink", -6, 2, shop));
-        var st = chuquan.AddComponent<ShowThink>();
-        st.Root = Build.Obj("Bubble", 0, 0.5f, chuquan, -1);
-        st.renderIcon = Build.Renderer(st.Root);
-        st.spriteIcon = Build.Sprites("think", 3);
-        Build.Button(st.Root, chuquan, "LoadScreenDressChuquan");
-        st.GrDressup = Build.Hidden(Build.Obj("GrDressup", 9, 0));
-        st.GrSelect = shop;
-        st.Campos = cam.transform;
-        show.ChuquanThink = chuquan;
+        var back = Build.Obj("BtBack", -3, 3, gr);
+        var b = back.AddComponent<btbackGrDressup>();
+        (b.GrSelect, b.GrDressup, b.ControlTrangphuc, b.Campos) = (shop, gr, save, cam.transform);
+        Build.Button(back, back, "BackGrSelect");
+        return gr;
     }
 
     /// <summary>A customer's think bubble: tapped, it opens this customer's dress popup.</summary>

@@ -17,7 +17,7 @@ public class BuyerThink : MonoBehaviour {
 		/// This holds six distinct indices chosen from 0 to 11; they pick icons and are passed on
 		/// to PopupSelectDress.
 		/// </summary>
-		public int[] listRd = new int[6]{0,0,0,0,0,0};
+		public int[] listRd = new int[6]{-1,-1,-1,-1,-1,-1};
 
 		void Awake()
 		{
@@ -30,8 +30,8 @@ public class BuyerThink : MonoBehaviour {
 		void  Init() {
 				if (indexTmp < 6) {
 						int a = Random.Range (0, 12);
-						// listRd starts as all zeros and that array is what is checked, so 0 is
-						// never accepted and the values drawn are 1 to 11.
+						// listRd starts as -1, a value no dress has, so every dress 0 to 11 can
+						// be drawn.
 						if (CheckNotExitValue (a) == true) {
 								listRd [indexTmp] = a;
 								indexTmp++;

@@ -17,6 +17,8 @@ public abstract class EngineTest : IDisposable
         Loading.NextScreen = null;
         ConTrollerSound.sound = null;
         DrapItem.IsEnableDrag = true;
+        ControllerSaveTrangPhuc.idMu = ControllerSaveTrangPhuc.idAo = ControllerSaveTrangPhuc.idVay = 0;
+        ControllerSaveTrangPhuc.idQuan = ControllerSaveTrangPhuc.idCamTay = 0;
         Build.RegisterScenes();
     }
 
@@ -24,6 +26,7 @@ public abstract class EngineTest : IDisposable
 
     protected static GameObject Find(string name) => Engine.Find(name);
     protected static Vector3 At(string name) => Engine.Find(name).transform.position;
+    protected static bool Shown(string name) => Engine.Find(name).activeInHierarchy;
     protected static AudioSource Music => Find("BG").GetComponent<Sound>().sourceBG;
 
     /// <summary>Loads the scene and runs its first frame (Awake, Start).</summary>
