@@ -112,6 +112,8 @@ public static class Build
         Engine.RegisterScene("Loading", Scenes.Loading);
         Engine.RegisterScene("Select", Scenes.Select);
         Engine.RegisterScene("SelectDone", Scenes.SelectDone);
+        Engine.RegisterScene("CatDo", Scenes.CatDo);
+        for (int k = 1; k <= 12; k++) Engine.RegisterScene("QuanAo" + k, Scenes.QuanAo);
         Engine.RegisterPrefab("BoxExit", Scenes.BoxExit());
     }
 }

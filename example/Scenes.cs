@@ -253,4 +253,81 @@ public static class Scenes
         Build.Button(Build.Obj("Close", 6, 3, popup), popup, "Close");
         return popup;
     }
+
+    /// <summary>Cutting the cloth: fabric swatches for the table, the ruler, the scissors and the cut line.</summary>
+    public static void CatDo()
+    {
+        Build.Camera();
+        Build.Music();
+        Build.Effects();
+        GameSounds();
+        var effect = Engine.Prefab(Build.Obj("EffectCat"));
+
+        var table = Build.Obj("Ban", 0, 0);
+        Build.Renderer(table);
+        Build.Box(table, 4, 3);
+        var chon = table.AddComponent<ChonMauVai>();
+        (chon.vai, chon.effect, chon.HdKeoVai) = (Build.Sprites("vai", 12), effect, Build.Hidden(Build.Obj("HdKeoVai", 0, 0, table)));
+        for (int k = 0; k < 12; k++)
+        {
+            var swatch = Build.Obj("Vai" + k, -7.2f + 1.3f * k, -4);
+            swatch.tag = "mauvai";
+            Build.Renderer(swatch);
+            Build.Box(swatch);
+            swatch.AddComponent<ItemsVai>().idVai = k;
+        }
+
+        GameObject Tool(string name, float x, float y)
+        {
+            var go = Build.Obj(name, x, y);
+            Build.Renderer(go);
+            Build.Box(go).enabled = false;
+            Build.Animator(go, false);
+            var keo = go.AddComponent<Keobt>();
+            keo.enabled = false;
+            keo.HdKeoVat = Build.Hidden(Build.Obj("Hd" + name, 0, 1, go));
+            return go;
+        }
+        chon.thuoc = Tool("BtThuoc", 6, 2);
+        var scissors = Tool("Keo", 6, -2);
+
+        var ruler = Build.Hidden(Build.Obj("ThuocDo", 0, 3));
+        ruler.AddComponent<UnityEngine.UI.Slider>();
+        var thuoc = ruler.AddComponent<ThuocDo>();
+        thuoc.Bg = Build.Obj("BgThuoc", 0, 0, ruler).AddComponent<UnityEngine.UI.Image>();
+        (thuoc.HdDo, thuoc.keoCat, thuoc.hdlayke0) = (Build.Hidden(Build.Obj("HdDo", 0, 0, ruler)), scissors, Build.Hidden(Build.Obj("HdLayKeo", 0, 0, ruler)));
+        thuoc.duongLine = Enumerable.Range(0, 9).Select(k => Build.Hidden(Build.Obj("Line" + k, -4 + k, 0, ruler))).ToArray();
+        var handle = Build.Obj("BtCayKeo", -4, 0, ruler);
+        Build.Box(handle, 0.5f, 0.5f);
+        handle.AddComponent<BtcayKeo>().thuocDo = ruler;
+        chon.thuocDo = ruler;
+
+        var line = Build.Obj("DuongLine", 0, -0.5f);
+        Build.Box(line, 3, 0.3f);
+        Build.Animator(line, false);
+        var d = line.AddComponent<DuongLine>();
+        (d.keocat, d.effect, d.thuocDo) = (scissors, effect, ruler.GetComponent<UnityEngine.UI.Slider>());
+    }
+
+    public static readonly Color[] Colors = { Color.white, Color.red, Color.yellow, Color.blue, Color.black, new Color(0, 1, 0) };
+
+    /// <summary>Making the garment: the ordered model, coloured and patterned as chosen.</summary>
+    public static void QuanAo()
+    {
+        Build.Camera();
+        Build.Music();
+        Build.Effects();
+        GameSounds();
+        var models = Enumerable.Range(1, 12).Select(k => Build.Obj("Ao" + k)).ToArray();
+        var garment = Build.Obj("ControllerQuanLiAo");
+        garment.AddComponent<ControllerQuanLiAo>().listAo = models;
+        var color = garment.AddComponent<GetColorUse>();
+        (color.ColorCustom, color.Render) = (Colors, models.Select(m => Build.Renderer(m)).ToArray());
+        var pattern = garment.AddComponent<GetPaternUse>();
+        pattern.PaternSprite = Build.Sprites("patern", 3);
+        pattern.PaternRender = models.Select(m => { var mask = Build.Obj("Patern", 0, 0, m); mask.AddComponent<SpriteMask>(); return mask; }).ToArray();
+        var shirt = Build.Obj("CSAo", 0, -5);
+        Build.Renderer(shirt);
+        shirt.AddComponent<CSAo>().mauao = Build.Sprites("mauao", 12);
+    }
 }

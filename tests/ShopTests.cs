@@ -5,8 +5,6 @@ using Xunit;
 
 public class ShopTests : EngineTest
 {
-    public ShopTests() { Engine.RegisterScene("CatDo", () => Build.Camera()); }
-
     static readonly Vector3[] Scraps = { new Vector3(-1, -3), new Vector3(1, -2.5f), new Vector3(3, -3.2f) };
 
     /// <summary>Holds the vacuum and brings its box over each scrap in turn.</summary>
