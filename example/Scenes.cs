@@ -329,5 +329,194 @@ public static class Scenes
         var shirt = Build.Obj("CSAo", 0, -5);
         Build.Renderer(shirt);
         shirt.AddComponent<CSAo>().mauao = Build.Sprites("mauao", 12);
+
+        var cloth = Build.Obj("Vai", 0, 0);
+        var target = Build.Box(cloth, 4, 4);
+        var gui = Build.Obj("GuiControl").AddComponent<GuiControl>();
+        gui.BtNext = Build.Hidden(Build.Obj("BtNext", 6, 4));
+        Chalk(gui, target);
+        Cut(gui, target);
+        Sew(Thread());
+    }
+
+    /// <summary>An item to drag: sprite, collider, animator and DrapItem (with ActiveToPlay).</summary>
+    static GameObject Item(string name, float x, float y, bool playable, GameObject parent = null)
+    {
+        var go = Build.Obj(name, x, y, parent, -1);
+        Build.Renderer(go);
+        Build.Box(go, 0.6f, 0.6f).enabled = playable;
+        Build.Animator(go, playable);
+        go.AddComponent<DrapItem>();
+        return go;
+    }
+
+    static GameObject Cursor(GameObject help) => Build.Hidden(Build.Obj("Cusor", 0, 0, help, -2));
+
+    /// <summary>The chalk box goes onto the cloth; then the chalk traces the points in order.</summary>
+    static void Chalk(GuiControl gui, Collider2D cloth)
+    {
+        var box = Item("PhanHop", -6, -3, false);
+        gui.PhanActive = box.GetComponent<ActiveToPlay>();
+        var chalk = Build.Hidden(Item("Phan", -5, 2, true));
+        var toShow = box.AddComponent<DragPhanVePhacthao>();
+        (toShow.Target, toShow.Phan) = (cloth, chalk);
+
+        var guides = Build.Obj("GrPhacthao");
+        guides.AddComponent<FadeManager>();
+        var corners = new[] { (-2f, 2f), (2f, 2f), (2f, -2f), (-2f, -2f) };
+        var points = corners.Select((c, k) => Build.Obj("Diem" + k, c.Item1, c.Item2, guides)).ToArray();
+        foreach (var p in points) { Build.Renderer(p); Build.Box(p, 0.3f, 0.3f); }
+        var help = Build.Hidden(Build.Obj("HelpPhan"));
+        var line = help.AddComponent<HelpLine>();
+        (line.Cusor, line.PointNote) = (Cursor(help), points.Select(p => p.transform).ToArray());
+
+        var tip = Build.Hidden(Build.Obj("BoxDraw", 0, 0, chalk));
+        Build.Box(tip, 0.3f, 0.3f);
+        var draw = tip.AddComponent<Vephacthao>();
+        (draw.MyDrag, draw.HelpControl, draw.TimeHelp, draw.ColorBookmark) = (chalk.GetComponent<DrapItem>(), help, new[] { 1f, 1f, 1f }, Color.red);
+        draw.PointTarget = points.Select(p => (Collider2D)p.GetComponent<BoxCollider2D>()).ToArray();
+        draw.NumberPoint = corners.Select((c, k) => { var n = Build.Obj("So" + k, c.Item1, c.Item2 + 0.4f, guides); Build.Renderer(n); return n; }).ToArray();
+        draw.Duongphacthao = new GameObject[] { null }.Concat(Enumerable.Range(1, 3).Select(k =>
+        {
+            var d = Build.Hidden(Build.Obj("Duong" + k, 0, 0, guides));
+            Build.Renderer(d);
+            return d;
+        })).ToArray();
+
+        var phan = chalk.AddComponent<PhanDrag>();
+        (phan.BoxDraw, phan.HelpControl, phan.Control, phan.GrNeedFade) = (tip, help, gui, new[] { guides });
+        phan.ParticleEffDone = Build.Hidden(Build.Obj("EffPhanDone"));
+    }
+
+    /// <summary>The scissors box goes onto the cloth; then the scissors cut each piece along its points.</summary>
+    static void Cut(GuiControl gui, Collider2D cloth)
+    {
+        var box = Item("KeoHop", 6, -3, false);
+        gui.KeoActive = box.GetComponent<ActiveToPlay>();
+        var scissors = Build.Hidden(Item("KeoCat", 5, 2, true));
+        var toShow = box.AddComponent<DrapToShowAction>();
+        (toShow.Target, toShow.MyAction) = (cloth, scissors);
+
+        gui.GrDuongchicat = Build.Hidden(Build.Obj("GrDuongchicat"));
+        gui.GrPointNote = Build.Hidden(Build.Obj("GrPointNote"));
+        var help = Build.Hidden(Build.Obj("HelpCat"));
+        var helpCut = help.AddComponent<HelpLineCut>();
+        (helpCut.Cusor, helpCut.TimeDelay) = (Cursor(help), 1);
+
+        var tip = Build.Hidden(Build.Obj("BoxCut", 0, 0, scissors));
+        Build.Box(tip, 0.3f, 0.3f);
+        var cut = tip.AddComponent<CatVai>();
+        (cut.MyDrag, cut.HelpControl, cut.ColorBookmark) = (scissors.GetComponent<DrapItem>(), help, Color.red);
+        cut.Component = Enumerable.Range(0, 2).Select(k =>
+        {
+            float y = k == 0 ? 1 : -1;
+            GameObject[] Row(string name, GameObject root, int n, bool box) => Enumerable.Range(0, n).Select(j =>
+            {
+                var go = Build.Obj(name + k + "_" + j, -2 + 2 * j, y, root);
+                Build.Renderer(go);
+                if (box) Build.Box(go, 0.3f, 0.3f);
+                return go;
+            }).ToArray();
+            var piece = new VaiComponet
+            {
+                VaiMieng = Build.Obj("Mieng" + k, 0, y, Build.Obj("GrMieng" + k)),
+                RootDuongchicat = Build.Obj("RootDuong" + k, 0, 0, gui.GrDuongchicat),
+                RootPointNote = Build.Obj("RootDiemCat" + k, 0, 0, gui.GrPointNote),
+                RootPointNoteHelp = Build.Obj("RootHelpCat" + k),
+            };
+            piece.Duongchicat = Row("Chi", piece.RootDuongchicat, 2, false);
+            piece.PointNote = Row("DiemCat", piece.RootPointNote, 3, true);
+            piece.PointNoteHelp = Row("HelpCat", piece.RootPointNoteHelp, 3, false);
+            if (k > 0) { piece.RootDuongchicat.SetActive(false); piece.RootPointNote.SetActive(false); }
+            return piece;
+        }).ToArray();
+
+        var drag = scissors.AddComponent<DragKeoCatvai>();
+        (drag.BoxCut, drag.Control, drag.ParticleEffDone) = (tip, gui, Build.Hidden(Build.Obj("EffCatDone")));
+    }
+
+    public static readonly Color[] ThreadColors = { Color.yellow, Color.red, Color.blue };
+
+    /// <summary>The thread dialog, the three needles and threads, the needle box; returns the sewing group.</summary>
+    static ControlChonKimkhau Thread()
+    {
+        var go = Build.Obj("ControlKim");
+        go.AddComponent<AudioSource>();
+        var control = go.AddComponent<ControlChonKimkhau>();
+        control.GuiChonKimkhau = Build.Hidden(Build.Obj("GuiChonKimkhau", 0, 0, null, -3));
+        Build.Button(Build.Obj("BtKimKhau", 6, 0), go, "ShowGuiChonKimkhau");
+        control.BlackBG = Build.Hidden(Build.Obj("BlackBG"));
+        (control.audioScaleIn, control.audioScaleOut, control.audiomove) = (Build.Clip("scalein"), Build.Clip("scaleout"), Build.Clip("move"));
+        var box = Build.Obj("BoxKim", 4, 0);
+        box.tag = "BoxKim";
+        Build.Box(box);
+
+        var colours = new[] { "Vang", "Do", "Xanh" };
+        var sets = colours.Select((c, k) =>
+        {
+            Build.Button(Build.Obj("Bt" + c, -2 + 2 * k, 0, control.GuiChonKimkhau), go, "ChooseKim" + c);
+            var needle = Build.Hidden(Build.Obj("Kim" + c, -4, 2, null, -2));
+            var thread = Build.Hidden(Item("Chi" + c, -6, 2, false));
+            var move = thread.AddComponent<TweenManager>();
+            (move.posNew, move.TimeMove) = (new Vector3(-3, 0, -1), 1);
+            var end = Build.Obj("DauChi", 0.5f, 0, thread);
+            Build.Box(end, 0.2f, 0.2f);
+            var check = end.AddComponent<CheckDragChiToiKimkhau>();
+            (check.Parent, check.Control, check.KimkhauEff) = (thread, control, needle);
+            check.KimkhauTrenmay = Build.Hidden(Build.Obj("KimTrenMay" + c, -4, -3));
+            Build.Renderer(check.KimkhauTrenmay);
+            return (needle, thread, help: Build.Hidden(Build.Obj("HelpKim" + c)));
+        }).ToArray();
+        (control.KimVang, control.KimDo, control.KimXanh) = (sets[0].needle, sets[1].needle, sets[2].needle);
+        (control.ChiVang, control.ChiDo, control.ChiXanh) = (sets[0].thread, sets[1].thread, sets[2].thread);
+        (control.HelpKimVang, control.HelpKimDo, control.HelpKimXanh) = (sets[0].help, sets[1].help, sets[2].help);
+
+        var lines = Build.Obj("GrLine");
+        lines.AddComponent<LineColor>().mycolor = ThreadColors;
+        control.LineColorControl = lines.GetComponent<LineColor>();
+        control.VaiDrag = Build.Hidden(Build.Obj("GrMaykhau"));
+        return control;
+    }
+
+    /// <summary>Each stitch line's drag direction and length, in the order the machine sews them.</summary>
+    public static readonly Vector3[] Stitches =
+    {
+        new Vector3(0, 1.2f), new Vector3(-1.2f, 1.2f), new Vector3(0, 1.2f), new Vector3(1.2f, 0), new Vector3(0, 1.2f),
+        new Vector3(-1.2f, 0), new Vector3(0, 1.2f), new Vector3(1.2f, 1.2f), new Vector3(0, 1.2f),
+    };
+
+    /// <summary>The sewing machine: its needle reaches the points one by one, each line dragged its own way.</summary>
+    static void Sew(ControlChonKimkhau thread)
+    {
+        var group = thread.VaiDrag;
+        var machine = Build.Obj("MayKhau", -4, -4, group, -1);
+        Build.Box(machine, 1.5f, 1.5f).enabled = false;
+        machine.AddComponent<AudioSource>();
+        var sew = machine.AddComponent<DragVaiCanmay>();
+        (sew.MinCheckLength, sew.ValueMove, sew.audioMaykhau, sew.GrMaykhau) = (0.05f, 6, Build.Clip("maykhau", 2), group);
+        sew.Maykhau = Build.Obj("MayKhauAni", 0, 0, machine);
+        Build.Animator(sew.Maykhau);
+        sew.GrQuanAoHoanthien = Build.Hidden(Build.Obj("GrQuanAoHoanthien"));
+        sew.HelpDir = Enumerable.Range(0, 9).Select(k => Build.Hidden(Build.Obj("HelpDir" + k, 0, 0, group))).ToArray();
+        var pieces = Enumerable.Range(0, 9).Select(k => Enumerable.Range(0, 3).Select(j =>
+        {
+            var piece = Build.Hidden(Build.Obj("Mui" + k + "_" + j, 0, 0, thread.LineColorControl.gameObject));
+            Build.Renderer(piece);
+            return piece;
+        }).ToArray()).ToArray();
+        (sew.Line1, sew.Line2, sew.Line3, sew.Line4, sew.Line5, sew.Line6, sew.Line7, sew.Line8, sew.Line9) =
+            (pieces[0], pieces[1], pieces[2], pieces[3], pieces[4], pieces[5], pieces[6], pieces[7], pieces[8]);
+
+        var at = machine.transform.localPosition;
+        var points = new Collider2D[10];
+        for (int k = 0; k < 10; k++)
+        {
+            points[k] = Build.Box(Build.Obj("DiemMay" + k, at.x, at.y, group), 0.3f, 0.3f);
+            if (k < 9) at += Stitches[k];
+        }
+        var needle = Build.Obj("KimMay", 0, 0, machine);
+        Build.Box(needle, 0.3f, 0.3f);
+        var check = needle.AddComponent<CheckMaykhauWithPoint>();
+        (check.Point, check.Control) = (points, sew);
     }
 }

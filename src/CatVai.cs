@@ -94,15 +94,14 @@ public class CatVai : MonoBehaviour {
 		IndexVai ++;
 		IndexNote = 0;
 		IsDoneStep = false;
-		// Finishing is declared when IndexVai reaches Length-1, so the last entry in Component is
-		// never cut.
-		if(IndexVai == Component.Length - 1) {
+		// Finishing is declared once every entry in Component is cut.
+		if(IndexVai == Component.Length) {
 						IsDoneCutVai = true;
 			if(GameObject.Find("SoundSmile") != null)
 				GameObject.Find("SoundSmile").GetComponent<SoundEffect>().PlayAudioFinishAction();
 						MyDrag.GetComponent<DragKeoCatvai> ().Finish ();
 				}
-		else if(IndexVai < Component.Length - 1) {
+		else if(IndexVai < Component.Length) {
 			if(GameObject.Find("SoundDone") != null)
 				GameObject.Find("SoundDone").GetComponent<SoundEffect>().PlayAudioFinishAction();
 						// The next piece's lines and points appear 0.5 s after the previous one is

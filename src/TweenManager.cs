@@ -56,8 +56,7 @@ public class TweenManager : MonoBehaviour {
 	}
 	public void SetPositionDefault()
 	{
-		// posDf was captured as a local position but is written here as a world position.
-		transform.position = posDf;
+		transform.localPosition = posDf;
 	}
 
 }
