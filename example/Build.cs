@@ -115,5 +115,6 @@ public static class Build
         Engine.RegisterScene("CatDo", Scenes.CatDo);
         for (int k = 1; k <= 12; k++) Engine.RegisterScene("QuanAo" + k, Scenes.QuanAo);
         Engine.RegisterPrefab("BoxExit", Scenes.BoxExit());
+        Engine.RegisterPrefab("PhaoHoa", Obj("PhaoHoa"));
     }
 }

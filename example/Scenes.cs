@@ -326,8 +326,10 @@ public static class Scenes
         var pattern = garment.AddComponent<GetPaternUse>();
         pattern.PaternSprite = Build.Sprites("patern", 3);
         pattern.PaternRender = models.Select(m => { var mask = Build.Obj("Patern", 0, 0, m); mask.AddComponent<SpriteMask>(); return mask; }).ToArray();
-        var shirt = Build.Obj("CSAo", 0, -5);
+        var shirt = Build.Obj("CSAo", 0, 0, Build.Obj("ControllerAo", 0, -5));
+        shirt.tag = "Ao";
         Build.Renderer(shirt);
+        Build.Box(shirt, 3, 3).enabled = false;
         shirt.AddComponent<CSAo>().mauao = Build.Sprites("mauao", 12);
 
         var cloth = Build.Obj("Vai", 0, 0);
@@ -337,6 +339,137 @@ public static class Scenes
         Chalk(gui, target);
         Cut(gui, target);
         Sew(Thread());
+        Buttons();
+        Finishing(shirt);
+        Photo();
+    }
+
+    /// <summary>A tool that ThanhMenu brings in, draggable once it turns it on.</summary>
+    static GameObject Tool(string name, float x, float y)
+    {
+        var go = Build.Hidden(Build.Obj(name, x, y, null, -1));
+        Build.Renderer(go);
+        Build.Box(go, 0.8f, 0.8f).enabled = false;
+        Build.Animator(go);
+        go.AddComponent<KeoVayHoanThien>().enabled = false;
+        return go;
+    }
+
+    /// <summary>The buttons' bar (BtCuc), the slots on the garment and the menu they open (ThanhMenu).</summary>
+    static void Buttons()
+    {
+        Build.Obj("KimChi", 0, 0).tag = "par";
+        var group = Build.Obj("GrBtCuc");
+        var button = Build.Obj("BtCuc", 6, -3.5f, group, -1);
+        Build.Renderer(button);
+        Build.Box(button);
+        Build.Animator(button);
+        var bt = button.AddComponent<BtCuc>();
+        bt.posIns = Build.Obj("PosIns", 3, -3.5f, group).transform;
+        bt.hdbam = Build.Hidden(Build.Obj("HdBam", 0, 1, button));
+        bt.hdLayCuc = Build.Hidden(Build.Obj("HdLayCuc", 0, 1, group));
+        bt.hdLayCuc.tag = "mauvai";
+        var bar = Build.Obj("ThanhChonCuc");
+        for (int k = 0; k < 3; k++)
+        {
+            var cuc = Build.Obj("CucDinh" + k, -1 + k, 0, bar, -1);
+            cuc.tag = "CucDinh";
+            Build.Renderer(cuc);
+            Build.Box(cuc, 0.5f, 0.5f);
+            Build.Animator(cuc);
+            cuc.AddComponent<KeoCucDinh>().Index = k;
+        }
+        bt.thanhChonCuc = Engine.Prefab(bar);
+        for (int k = 0; k < 3; k++)
+        {
+            var slot = Build.Obj("DiemCuc" + k, -1 + k, -1.5f);
+            Build.Renderer(slot);
+            Build.Box(slot, 0.4f, 0.4f);
+            slot.AddComponent<DiemDatCucHoanThien>().numberCuc = 3;
+        }
+
+        var menu = Build.Obj("ThanhMenu");
+        var m = menu.AddComponent<ThanhMenu>();
+        m.enabled = false;
+        (m.banla, m.maygiat, m.ins) = (Tool("BanLa", -6, 0), Tool("MayGiat", -6, -2), group);
+        m.vatHien = new[] { Build.Hidden(Build.Obj("GrVet")) };
+        m.vatxoa = Enumerable.Range(0, 2).Select(k =>
+        {
+            var old = Build.Obj("DungCu" + k, -6, 2 + k);
+            Build.Box(old);
+            Build.Animator(old);
+            return old;
+        }).ToArray();
+    }
+
+    /// <summary>The crease to iron, the stain to wash, and ChuyenMan, which then brings the print table.</summary>
+    static void Finishing(GameObject shirt)
+    {
+        var marks = Engine.Find("GrVet");
+        var effect = Engine.Prefab(Build.Obj("EffectVet"));
+        var crease = Build.Obj("NepNhan", -1.5f, 1, marks);
+        Build.Renderer(crease);
+        Build.Box(crease);
+        var la = crease.AddComponent<LaAo>();
+        (la.smoke, la.ImgBanLa, la.hd, la.effect) = (Build.Hidden(Build.Obj("KhoiLa", 0, 0, crease)), Build.Hidden(Build.Obj("ImgBanLa", 0, 0, marks)), Build.Obj("HdLa", 0, 1, crease), effect);
+        var stain = Build.Obj("VetBan", 1.5f, 1, marks);
+        Build.Renderer(stain);
+        Build.Box(stain);
+        var giat = stain.AddComponent<VetNhan>();
+        (giat.smoke, giat.ImgBanLa, giat.hd, giat.effect) = (Build.Hidden(Build.Obj("KhoiGiat", 0, 0, stain)), Build.Hidden(Build.Obj("ImgMayGiat", 0, 0, marks)), Build.Obj("HdGiat", 0, 1, stain), effect);
+
+        var go = Build.Obj("ChuyenMan");
+        Build.Animator(go, false);
+        var chuyen = go.AddComponent<ChuyenMan>();
+        (chuyen.effect, chuyen.bgDinhCuc, chuyen.bgInHoa) = (effect, Build.Obj("BgDinhCuc"), Build.Hidden(Build.Obj("BgInHoa")));
+        (chuyen.controllerAo, chuyen.ao) = (shirt.transform.parent.gameObject, new[] { shirt });
+        chuyen.thanhMenu = Build.Hidden(Build.Obj("GrInHoa"));
+
+        var tu = Build.Obj("CanhTu", 5, 3, chuyen.thanhMenu);
+        var canh = tu.AddComponent<CanhTu>();
+        canh.btChupAnh = Build.Hidden(Build.Obj("BtChupAnh", 6, -2));
+        Build.Button(Build.Obj("BtDown", 6, 1.5f, chuyen.thanhMenu), tu, "BtDown");
+        var bar = Build.Obj("ThanhIn");
+        for (int k = 0; k < 3; k++)
+        {
+            var print = Build.Obj("HinhIn" + k, -1 + k, 0, bar);
+            print.tag = "hinhIn";
+            Build.Renderer(print);
+            Build.Box(print, 0.5f, 0.5f);
+            print.AddComponent<KeoHinhIn>();
+        }
+        canh.thanhChon = new[] { Engine.Prefab(bar) };
+    }
+
+    /// <summary>The photo: the preview group with save and close, the finish popups and the way on.</summary>
+    static void Photo()
+    {
+        var go = Build.Obj("Capture");
+        var capture = go.AddComponent<Capture>();
+        (capture.camera, capture.renderTexture) = (Camera.main, new RenderTexture(64, 48, 24));
+        Build.Button(Engine.Find("BtChupAnh"), go, "CaptureScreen");
+        capture.GrBT1 = Build.Obj("GrBT1");
+        capture.GrBT2 = Build.Obj("GrBT2");
+        var preview = capture.GrCapture = Build.Hidden(Build.Obj("GrCapture", 0, 0, null, -4));
+        Build.Animator(preview);
+        capture.imgKhunghinh = Build.Renderer(Build.Obj("KhungHinh", 0, 0, preview));
+        Build.Button(Build.Obj("BtSave", -2, -3, preview), go, "save");
+        Build.Button(Build.Obj("BtClose", 2, -3, preview), preview, "RunAniClose");
+        var close = preview.AddComponent<CloseCapture>();
+        (close.gr, close.gr_button1, close.gr_button2) = (preview, capture.GrBT1, capture.GrBT2);
+
+        var next = Build.Obj("BtNextMoney", 6, 4, capture.GrBT1);
+        next.AddComponent<btNext>().NextScreen = "Money";
+        Build.Button(next, next, "LoadScreen");
+        var home = Build.Obj("BtBackHome", -6, 4, capture.GrBT2);
+        home.AddComponent<btBackHome>();
+        Build.Button(home, home, "LoadScreen");
+
+        var finish = capture.finishsc = Build.Obj("FinishScreen").AddComponent<FinishScreen>();
+        finish.btNext = next;
+        finish.PopupFinish = Build.Hidden(Build.Obj("PopupFinish", 0, 0, null, -5));
+        finish.PopupChecklist = Build.Hidden(Build.Obj("PopupChecklist", 0, 0, null, -5));
+        Build.Button(Build.Obj("BtChecklist", 0, -2, finish.PopupChecklist), finish.gameObject, "Call_ShowPopupFinish");
     }
 
     /// <summary>An item to drag: sprite, collider, animator and DrapItem (with ActiveToPlay).</summary>

@@ -58,6 +58,13 @@ public class CanhTu : MonoBehaviour {
 		btChupAnh.SetActive (true);
 		count++;
 	}
+	/// <summary>
+	/// A print left the shirt; the photo button hides when none is left on it.
+	/// </summary>
 	public void CountTru(){
+		count--;
+		if (count == 0) {
+			btChupAnh.SetActive (false);
+		}
 	}
 }

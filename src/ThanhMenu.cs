@@ -18,12 +18,11 @@ public class ThanhMenu : MonoBehaviour {
 		for (int i = 0; i < vatHien.Length; i++) {
 			vatHien[i].SetActive(true);
 		}
-		// Every vatxoa entry shrinks to zero. Only vatxoa[1] loses its collider and animator, so
-		// the array needs at least two entries.
+		// Every vatxoa entry loses its collider and animator and shrinks to zero.
 		for (int i = 0; i < vatxoa.Length; i++) {
 
-			vatxoa[1].GetComponent <BoxCollider2D>().enabled=false;
-			vatxoa[1].GetComponent <Animator>().enabled=false;
+			vatxoa[i].GetComponent <BoxCollider2D>().enabled=false;
+			vatxoa[i].GetComponent <Animator>().enabled=false;
 			iTween.ScaleTo(vatxoa[i].gameObject, iTween.Hash("scale", new Vector3(0, 0, 0), "time", 0.3f, "easetype", iTween.EaseType.linear));
 		}
 		ConTrollerSound.sound.CallSoundGame (5);
