@@ -114,6 +114,7 @@ public static class Build
         Engine.RegisterScene("SelectDone", Scenes.SelectDone);
         Engine.RegisterScene("CatDo", Scenes.CatDo);
         for (int k = 1; k <= 12; k++) Engine.RegisterScene("QuanAo" + k, Scenes.QuanAo);
+        Engine.RegisterScene("Money", Scenes.Money);
         Engine.RegisterPrefab("BoxExit", Scenes.BoxExit());
         Engine.RegisterPrefab("PhaoHoa", Obj("PhaoHoa"));
     }

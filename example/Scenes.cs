@@ -652,4 +652,60 @@ public static class Scenes
         var check = needle.AddComponent<CheckMaykhauWithPoint>();
         (check.Point, check.Control) = (points, sew);
     }
+
+    /// <summary>The money: the price on the till, the notes and coins to pay, the ordering customer.</summary>
+    public static void Money()
+    {
+        Build.Camera();
+        Build.Music();
+        Build.Effects();
+        GameSounds();
+        var effect = Engine.Prefab(Build.Obj("EffectTien"));
+
+        GameObject Payment(string name, float x, float y, bool ready)
+        {
+            var go = Build.Obj(name, x, y, null, -1);
+            Build.Renderer(go);
+            Build.Box(go, 0.8f, 0.8f).enabled = ready;
+            var pay = go.AddComponent<KeoVatThanhToan>();
+            pay.enabled = ready;
+            (pay.HdLayVat, pay.HdDat) = (Build.Hidden(Build.Obj("HdLay" + name, 0, 1, go)), Build.Hidden(Build.Obj("HdDat" + name, 0, 2)));
+            return go;
+        }
+        for (int k = 0; k < 3; k++)
+        {
+            var place = Build.Obj("NhanTien" + k, -6 + 1.5f * k, 0);
+            Build.Box(place);
+            var take = place.AddComponent<NhanTien>();
+            (take.tien, take.ShowTien, take.effect) = (Payment("Tien" + k, -6 + 1.5f * k, -4, true), Build.Hidden(Build.Obj("ShowTien" + k, 0, 1, place)), effect);
+        }
+        Payment("XuVangTra", -1.5f, -4, true);
+        Payment("XuVangTra2", 0, -4, true);
+        var coins = Build.Obj("NhanXu", -1.5f, 0);
+        Build.Box(coins);
+        var xu = coins.AddComponent<NhanTienXuVang>();
+        (xu.ShowTien, xu.ShowTien1, xu.effect) = (Build.Hidden(Build.Obj("ShowXu", 0, 1, coins)), Build.Hidden(Build.Obj("ShowXu2", 0, 1.5f, coins)), effect);
+
+        var customer = Build.Obj("Khack", 5, 0);
+        Build.Box(customer, 2, 3).enabled = false;
+        var khack = customer.AddComponent<Khack>();
+        (khack.effect, khack.p1) = (effect, Build.Obj("P1", 4, 2).transform);
+        khack.khachList = Enumerable.Range(1, 5).Select(k => Build.Obj("Khach" + k, 0, 0, customer)).ToArray();
+        khack.TuiXach = Payment("TuiXach", 3, -3, false);
+        khack.TuiXach.tag = "Player";
+
+        var till = Build.Obj("MayTinhTien", 0, 2.5f);
+        Build.Animator(till, false);
+        var may = till.AddComponent<MayTinhTien>();
+        (may.mayDong, may.effect, may.khack) = (Build.Obj("MayDong", 0, 0, till), effect, customer);
+        may.Phieu = Payment("Phieu", 1.5f, 2.5f, false);
+        may.Phieu.tag = "Player";
+        may.Phieu.transform.localScale = Vector3.zero;
+        may.showMoney = Build.Hidden(Build.Obj("ShowMoney", 0, 1, till)).AddComponent<UnityEngine.UI.Text>();
+        may.bo = Enumerable.Range(1, 12).Select(k => Build.Obj("Bo" + k, 2, 0)).ToArray();
+
+        var next = Build.Obj("BtFinishMoney", 6, 4);
+        next.AddComponent<btNext>();
+        Build.Button(next, next, "FishScreenMoney");
+    }
 }
