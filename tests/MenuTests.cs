@@ -27,28 +27,18 @@ public class MenuTests : EngineTest
 
     void Send(string message) { control.SendMessage(message); Engine.Step(); }
 
-    [Fact]
-    public void ALevelButtonUnlocksItsLevelAndReachesItThroughLoading()
+    [Theory]
+    [InlineData("BtPlayGame2", "UnlockLevel2", "Play2")]
+    [InlineData("BtLoadChoose", "UnlockLevel1", "Select")]
+    public void AMenuButtonUnlocksItsLevelAndReachesItsSceneThroughLoading(string button, string unlock, string scene)
     {
-        Engine.Tap(At("BtPlayGame2"));
+        Engine.Tap(At(button));
         Engine.Run(0.4f);
-        Assert.Equal(1, PlayerPrefs.GetInt("UnlockLevel2"));
+        Assert.Equal(1, PlayerPrefs.GetInt(unlock));
         Assert.Equal("Loading", Engine.CurrentScene);
         Build.AnimationEvent("ThanhLoad", "ShowInterStitial");
         Engine.Step();
-        Assert.Equal("Play2", Engine.CurrentScene);
-    }
-
-    [Fact]
-    public void LoadChooseReachesTheChoiceScreenThroughLoading()
-    {
-        Engine.Tap(At("BtLoadChoose"));
-        Engine.Run(0.4f);
-        Assert.Equal(1, PlayerPrefs.GetInt("UnlockLevel1"));
-        Assert.Equal("Loading", Engine.CurrentScene);
-        Build.AnimationEvent("ThanhLoad", "ShowInterStitial");
-        Engine.Step();
-        Assert.Equal("Select", Engine.CurrentScene);
+        Assert.Equal(scene, Engine.CurrentScene);
     }
 
     [Fact]

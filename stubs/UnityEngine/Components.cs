@@ -13,14 +13,12 @@ namespace UnityEngine
     {
         public bool enabled = true;
         public int sortingOrder;
-        public string sortingLayerName = "Default";
     }
 
     public class SpriteRenderer : Renderer
     {
         public Sprite sprite;
         public Color color = Color.white;
-        public bool flipX, flipY;
     }
 
     public class SpriteMask : Renderer
@@ -55,7 +53,6 @@ namespace UnityEngine
         public AudioClip clip;
         public float volume = 1;
         public bool loop;
-        public bool playOnAwake;
         float startedAt = -1;
         /// <summary>How many times Play was called.</summary>
         public int playCount;
@@ -66,7 +63,6 @@ namespace UnityEngine
 
     public abstract class Collider2D : Behaviour
     {
-        public bool isTrigger;
         internal abstract (Vector2 min, Vector2 max) Box();
         public bool OverlapPoint(Vector2 p)
         {
@@ -122,12 +118,11 @@ namespace UnityEngine
     public class Sprite : Object
     {
         public Texture2D texture { get; private set; }
-        public Rect rect { get; private set; }
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) =>
-            new Sprite { texture = texture, rect = rect, name = texture?.name };
+            new Sprite { texture = texture, name = texture?.name };
     }
 
-    public enum TextureFormat { RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
+    public enum TextureFormat { RGB24 = 3, RGBA32 = 4 }
 
     public class Texture : Object
     {
@@ -223,7 +218,6 @@ namespace UnityEngine.UI
 {
     public class Slider : Behaviour
     {
-        public float minValue, maxValue = 1;
         public float value;
     }
 

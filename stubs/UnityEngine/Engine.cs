@@ -233,7 +233,7 @@ namespace UnityEngine
         internal static void Advance(float dt) { deltaTime = dt * timeScale; time += deltaTime; unscaledTime += dt; }
     }
 
-    public enum KeyCode { None, Escape, Space, Return }
+    public enum KeyCode { None, Escape }
 
     public static class Input
     {
@@ -245,7 +245,6 @@ namespace UnityEngine
         internal static void EndFrame() { if (up) held = false; down = up = false; }
         public static bool GetMouseButtonDown(int button) => button == 0 && frameDown;
         public static bool GetMouseButtonUp(int button) => button == 0 && frameUp;
-        public static bool GetMouseButton(int button) => button == 0 && held;
         public static bool GetKeyDown(KeyCode key) => frameKeys.Contains(key);
     }
 
@@ -256,7 +255,6 @@ namespace UnityEngine
 
     public static class Application
     {
-        public static string loadedLevelName => Engine.CurrentScene;
         /// <summary>Loads at the end of the frame; an unknown scene is reported and nothing loads.</summary>
         public static void LoadLevel(string name)
         {
@@ -274,7 +272,6 @@ namespace UnityEngine
         public static void SetInt(string key, int value) { ints[key] = value; }
         public static bool HasKey(string key) => ints.ContainsKey(key);
         public static void DeleteAll() { ints.Clear(); }
-        public static void Save() { }
     }
 
     public static class Resources

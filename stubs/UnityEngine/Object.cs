@@ -100,9 +100,7 @@ namespace UnityEngine
         }
         public Component GetComponent(Type type) => components.FirstOrDefault(c => type.IsInstanceOfType(c) && !c.destroyed);
         public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
-        public T[] GetComponents<T>() => components.Where(c => c is T && !c.destroyed).Cast<T>().ToArray();
         public T GetComponentInChildren<T>() => transform.Hierarchy().Select(t => t.gameObject.GetComponent<T>()).FirstOrDefault(c => c != null);
-        public bool CompareTag(string t) => tag == t;
 
         public void SendMessage(string method) { SendMessage(method, null, SendMessageOptions.RequireReceiver); }
         public void SendMessage(string method, SendMessageOptions options) { SendMessage(method, null, options); }
@@ -119,7 +117,6 @@ namespace UnityEngine
             Engine.objects.FirstOrDefault(o => !o.destroyed && o.name == name && o.activeInHierarchy);
         public static GameObject FindGameObjectWithTag(string tag) =>
             Engine.objects.FirstOrDefault(o => !o.destroyed && o.tag == tag && o.activeInHierarchy);
-        public static GameObject FindWithTag(string tag) => FindGameObjectWithTag(tag);
     }
 
     public class Component : Object
@@ -130,9 +127,7 @@ namespace UnityEngine
         public string tag { get => gameObject.tag; set => gameObject.tag = value; }
         public T GetComponent<T>() => gameObject.GetComponent<T>();
         public Component GetComponent(Type t) => gameObject.GetComponent(t);
-        public T[] GetComponents<T>() => gameObject.GetComponents<T>();
         public T GetComponentInChildren<T>() => gameObject.GetComponentInChildren<T>();
-        public bool CompareTag(string t) => gameObject.tag == t;
         public void SendMessage(string method) { gameObject.SendMessage(method); }
         public void SendMessage(string method, SendMessageOptions o) { gameObject.SendMessage(method, o); }
         public void SendMessage(string method, object value, SendMessageOptions o = SendMessageOptions.RequireReceiver) { gameObject.SendMessage(method, value, o); }
@@ -142,7 +137,6 @@ namespace UnityEngine
     {
         public bool enabled = true;
         internal bool awoken, started;
-        public bool isActiveAndEnabled => enabled && gameObject.activeInHierarchy;
     }
 
     public class MonoBehaviour : Behaviour
@@ -163,7 +157,6 @@ namespace UnityEngine
             c.Advance();
             return c;
         }
-        public void StopAllCoroutines() { coroutines.Clear(); }
     }
 
     public class YieldInstruction { }
