@@ -31,7 +31,7 @@ public class MoneyTests : EngineTest
         var price = Find("ShowMoney").GetComponent<UnityEngine.UI.Text>().text;
         Assert.True(Shown("ShowMoney"));
         Assert.InRange(int.Parse(price.TrimEnd('$')), 10, 34);
-        Assert.True(Shown("Khach2"));
+        Assert.True(Shown("Khach2") && !Shown("Khach1") && !Shown("Khach5"));
 
         PayAll();
         Assert.True(Shown("ShowTien0") && Shown("ShowTien2") && Shown("ShowXu") && Shown("ShowXu2"));
