@@ -142,7 +142,6 @@ namespace UnityEngine
             foreach (var p in now)
             {
                 var message = contacts.Contains(p) ? "OnTriggerStay2D" : "OnTriggerEnter2D";
-                if (p.Item1.destroyed || p.Item2.destroyed) continue;
                 Send(p.Item1.gameObject, message, p.Item2);
                 Send(p.Item2.gameObject, message, p.Item1);
             }
