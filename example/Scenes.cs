@@ -83,6 +83,7 @@ public static class Scenes
             var places = new[] { (-4f, -1f), (-1.5f, -1f), (1f, -1f), (3.5f, -1f), (-4f, -1f), (-1.5f, -1f) };
             var b = Build.Hidden(Build.Obj(name, 7, -1, shop));
             b.AddComponent<AudioSource>();
+            var (open, close) = (Build.Clip("dooropen"), Build.Clip("doorclose"));
             var id = i < 4 ? i + 1 : 5;
             var think = Think(b, popups[id - 1], popups.Where((p, k) => k != id - 1).ToArray(), id);
             var pos = Build.Obj(name + "Pos", places[i].Item1, places[i].Item2, shop).transform;
@@ -92,12 +93,14 @@ public static class Scenes
             {
                 var b3 = b.AddComponent<Buyer3>();
                 (b3.Door, b3.ani, b3.NewPos, b3.time, b3.Think, b3.IsAtScreenSelect2) = (door, ani, pos, 4, think, standing);
+                (b3.audio_dooropen, b3.audio_doorclose) = (open, close);
                 b3.NewPos2 = Build.Obj(name + "Pos2", 2, -1, shop).transform;
             }
             else if (i == 3)
             {
                 var b4 = b.AddComponent<Buyer4>();
                 (b4.Door, b4.anibt, b4.Think, b4.NewPos1, b4.IsAtScreenSelect2) = (door, ani, think, pos, standing);
+                (b4.audio_dooropen, b4.audio_doorclose) = (open, close);
                 b4.aniquaylung = Build.Hidden(Build.Obj("SkeletonBack", 0, 0, b)).AddComponent<SkeletonAnimation>();
                 b4.NewPos2 = Build.Obj(name + "Pos2", 4.5f, 0, shop).transform;
                 b4.NewPos3 = Build.Obj(name + "Pos3", 4, -1, shop).transform;
@@ -107,6 +110,7 @@ public static class Scenes
             {
                 var b1 = b.AddComponent<Buyer>();
                 (b1.Door, b1.ani, b1.NewPos, b1.time, b1.Think, b1.IsAtScreenSelect2) = (door, ani, pos, 4, think, standing);
+                (b1.audio_dooropen, b1.audio_doorclose) = (open, close);
             }
             return b;
         }
@@ -332,10 +336,12 @@ public static class Scenes
         Build.Box(shirt, 3, 3).enabled = false;
         shirt.AddComponent<CSAo>().mauao = Build.Sprites("mauao", 12);
 
+        foreach (var name in new[] { "SoundDone", "SoundSmile", "SoundError" })
+            Build.Obj(name).AddComponent<SoundEffect>().audio_DoneAction = Build.Clips(name, 2);
         var cloth = Build.Obj("Vai", 0, 0);
         var target = Build.Box(cloth, 4, 4);
         var gui = Build.Obj("GuiControl").AddComponent<GuiControl>();
-        gui.BtNext = Build.Hidden(Build.Obj("BtNext", 6, 4));
+        gui.BtNext = Build.Hidden(Build.Obj("BtNext", 6, 0));
         Chalk(gui, target);
         Cut(gui, target);
         Sew(Thread());
@@ -468,6 +474,11 @@ public static class Scenes
         var finish = capture.finishsc = Build.Obj("FinishScreen").AddComponent<FinishScreen>();
         finish.btNext = next;
         finish.PopupFinish = Build.Hidden(Build.Obj("PopupFinish", 0, 0, null, -5));
+        finish.PopupFinish.AddComponent<loadsang>();
+        var money = Build.Obj("BtLoadScene", 0, -2, finish.PopupFinish);
+        Build.Renderer(money);
+        Build.Box(money);
+        money.AddComponent<LoadScene>();
         finish.PopupChecklist = Build.Hidden(Build.Obj("PopupChecklist", 0, 0, null, -5));
         Build.Button(Build.Obj("BtChecklist", 0, -2, finish.PopupChecklist), finish.gameObject, "Call_ShowPopupFinish");
     }
@@ -577,7 +588,7 @@ public static class Scenes
         go.AddComponent<AudioSource>();
         var control = go.AddComponent<ControlChonKimkhau>();
         control.GuiChonKimkhau = Build.Hidden(Build.Obj("GuiChonKimkhau", 0, 0, null, -3));
-        Build.Button(Build.Obj("BtKimKhau", 6, 0), go, "ShowGuiChonKimkhau");
+        Build.Button(Engine.Find("BtNext"), go, "ShowGuiChonKimkhau");
         control.BlackBG = Build.Hidden(Build.Obj("BlackBG"));
         (control.audioScaleIn, control.audioScaleOut, control.audiomove) = (Build.Clip("scalein"), Build.Clip("scaleout"), Build.Clip("move"));
         var box = Build.Obj("BoxKim", 4, 0);
@@ -702,7 +713,7 @@ public static class Scenes
         may.Phieu.tag = "Player";
         may.Phieu.transform.localScale = Vector3.zero;
         may.showMoney = Build.Hidden(Build.Obj("ShowMoney", 0, 1, till)).AddComponent<UnityEngine.UI.Text>();
-        may.bo = Enumerable.Range(1, 12).Select(k => Build.Obj("Bo" + k, 2, 0)).ToArray();
+        may.bo = Enumerable.Range(1, 12).Select(k => Build.Hidden(Build.Obj("Bo" + k, 2, 0))).ToArray();
 
         var next = Build.Obj("BtFinishMoney", 6, 4);
         next.AddComponent<btNext>();

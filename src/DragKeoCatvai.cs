@@ -54,6 +54,7 @@ public class DragKeoCatvai : MonoBehaviour {
         GameObject eff = Instantiate(ParticleEffDone, ParticleEffDone.transform.position, Quaternion.identity) as GameObject;
 
         eff.SetActive(true);
+        GetComponent<DrapItem>().StopMove(true);
         Destroy(this.gameObject);//끝
     }
     void CallRollBack()

@@ -150,7 +150,6 @@ public class TweenPress : MonoBehaviour {
 
 	void PressUp()
 	{
-		IsPress = false;
 		if (scaleType == ScaleType.ScaleIn_Out) {
 						var tParms = new TweenParms ();
 						tParms.Prop ("localScale",new Vector3(1,1,1));

@@ -246,7 +246,7 @@ public class FinishTests : EngineTest
 
         Load("QuanAo2");
         Loading.NextScreen = null;
-        Build.Obj("LoadSang").AddComponent<loadsang>();
+        Find("FinishScreen").SendMessage("ShowPopupFinish");
         Engine.Run(2.2f);
         Assert.Equal("QuanAo2", Engine.CurrentScene);
         Engine.Run(0.2f);
@@ -254,11 +254,9 @@ public class FinishTests : EngineTest
 
         Load("QuanAo2");
         Loading.NextScreen = null;
-        var tap = Build.Obj("LoadScene", 0, 4);
-        Build.Box(tap);
-        tap.AddComponent<LoadScene>();
+        Find("FinishScreen").SendMessage("ShowPopupFinish");
         Engine.Step();
-        Engine.Tap(At("LoadScene"));
+        Engine.Tap(At("BtLoadScene"));
         Engine.Run(0.4f);
         Assert.Equal(("Loading", "Money"), (Engine.CurrentScene, Loading.NextScreen));
     }

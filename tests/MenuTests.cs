@@ -145,6 +145,8 @@ public class MenuTests : EngineTest
         Assert.True(press.transform.localScale.x < 1);
         Assert.True(press.GetComponent<AudioSource>().isPlaying);
         Engine.Tap(At("Bt"));
+        Engine.Run(0.03f);
+        Engine.Tap(At("Bt"));
         Engine.Run(0.4f);
         Assert.Equal(1, receiver.count);
         Assert.Equal(Vector3.one, press.transform.localScale);

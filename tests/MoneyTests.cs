@@ -33,6 +33,7 @@ public class MoneyTests : EngineTest
         Assert.InRange(int.Parse(price.TrimEnd('$')), 10, 34);
         Assert.True(Shown("Khach2") && !Shown("Khach1") && !Shown("Khach5"));
 
+        Assert.False(Shown("Bo5"));
         PayAll();
         Assert.True(Shown("ShowTien0") && Shown("ShowTien2") && Shown("ShowXu") && Shown("ShowXu2"));
         Assert.True(Shown("MayDong"));

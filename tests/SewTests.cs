@@ -85,7 +85,7 @@ public class SewTests : EngineTest
     }
 
     [Fact]
-    public void CuttingEveryPieceShowsNextAndTheScissorsGo()
+    public void CuttingEveryPieceShowsNextAndTheScissorsGoEvenHeldAndNextOpensTheThread()
     {
         ScissorsOut();
         Assert.True(Shown("KeoCat"));
@@ -104,7 +104,16 @@ public class SewTests : EngineTest
         Assert.True(Shown("BtNext"));
         Assert.Null(Find("KeoCat"));
         Assert.True(Find("EffCatDone(Clone)").activeSelf);
+        Assert.True(Find("SoundSmile").GetComponent<AudioSource>().isPlaying);
         Engine.Release();
+
+        Engine.Tap(At("BtNext"));
+        Engine.Run(1.3f);
+        Assert.Equal(Vector3.one, Find("GuiChonKimkhau").transform.localScale);
+        Engine.Tap(At("BtDo"));
+        Engine.Run(2.3f);
+        Engine.Drag(At("ChiDo"), new Vector3(3.5f, 0));
+        Assert.Equal(Find("BoxKim").transform, Find("ChiDo").transform.parent);
     }
 
     [Fact]
@@ -144,7 +153,8 @@ public class SewTests : EngineTest
 
     static void Thread(string colour)
     {
-        Engine.Tap(At("BtKimKhau"));
+        Find("BtNext").SetActive(true);
+        Engine.Tap(At("BtNext"));
         Engine.Run(1.3f);
         Engine.Tap(At("Bt" + colour));
         Engine.Run(2.3f);
@@ -161,7 +171,8 @@ public class SewTests : EngineTest
     [Fact]
     public void AThreadColourColoursTheLinesAndOnTheNeedleItReadiesTheCloth()
     {
-        Engine.Tap(At("BtKimKhau"));
+        Find("BtNext").SetActive(true);
+        Engine.Tap(At("BtNext"));
         Engine.Run(1.3f);
         Assert.Equal(Vector3.one, Find("GuiChonKimkhau").transform.localScale);
         Engine.Tap(At("BtDo"));
@@ -197,7 +208,7 @@ public class SewTests : EngineTest
     {
         Thread("Vang");
         Assert.Equal(Color.yellow, Find("Mui0_0").GetComponent<SpriteRenderer>().color);
-        Engine.Tap(At("BtKimKhau"));
+        Engine.Tap(At("BtNext"));
         Engine.Run(1.3f);
         Assert.Equal(0, Find("GuiChonKimkhau").transform.localScale.x);
     }

@@ -102,6 +102,7 @@ public class ShopTests : EngineTest
         Assert.Equal("di", skeleton.playing);
         Engine.Run(4);
         Assert.Equal(2, Find("Door").GetComponent<Animator>().GetInteger("state"));
+        Assert.Equal("doorclose", buyer.GetComponent<AudioSource>().clip.name);
         Assert.Equal("dung", skeleton.playing);
         Assert.Equal(At(first + "Pos"), buyer.transform.position);
         Engine.Run(1);
