@@ -195,7 +195,7 @@ public static class Scenes
         var ao = Build.Obj("ThayAo", 0, 0, gr).AddComponent<ThayAo>();
         (ao.trangPhuc, ao.DoMacDinh, ao.effect) = (save.ListAo, save.ListQuan[1], effect);
         var quan = Build.Obj("ThayQuan", 0, 0, gr).AddComponent<ThayQuan>();
-        (quan.trangPhuc, quan.DoMacDinh, quan.effect) = (save.ListQuan, save.ListAo[1], effect);
+        (quan.trangPhuc, quan.DoMacDinh, quan.effect, quan.macQuan) = (save.ListQuan, save.ListAo[1], effect, true);
         var tay = Build.Obj("CamTay", 0, 0, gr).AddComponent<SelectCamTay>();
         (tay.trangPhuc, tay.effect) = (save.ListCamTay, effect);
         var random = Build.Obj("BtRanDom", 3, 3, gr);

@@ -55,6 +55,18 @@ public class DressUpTests : EngineTest
     [Fact]
     public void AShirtAfterADressBringsTheDefaultTrousersAndTheReverse()
     {
+        Assert.Equal(new[] { "Vay0" }, Worn("Vay"));
+        Picker<ThayQuan>("ThayQuan").BtChon(3);
+        Assert.Equal((7, 1, 3), (ControllerSaveTrangPhuc.idVay, ControllerSaveTrangPhuc.idAo, ControllerSaveTrangPhuc.idQuan));
+        Engine.Tap(At("BtBack"));
+        Engine.Run(0.4f);
+        Assert.Equal(new[] { "Vay7" }, Worn("Vay"));
+        Assert.Equal(new[] { "Ao1" }, Worn("Ao"));
+        Assert.Equal(new[] { "Quan3" }, Worn("Quan"));
+        Engine.Tap(Find("ChuquanThink").transform.GetChild(0).position);
+        Engine.Run(0.4f);
+        Assert.True(Shown("GrDressup"));
+
         Picker<ThayVay>("ThoMay").BtThayVay(1);
         Picker<ThayAo>("ThayAo").BtChon(3);
         Assert.Equal((7, 3, 1), (ControllerSaveTrangPhuc.idVay, ControllerSaveTrangPhuc.idAo, ControllerSaveTrangPhuc.idQuan));
