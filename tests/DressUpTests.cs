@@ -9,6 +9,11 @@ public class DressUpTests : EngineTest
     {
         Load("SelectDone");
         Engine.Run(1.2f);
+        OpenDressUp();
+    }
+
+    static void OpenDressUp()
+    {
         Engine.Tap(Find("ChuquanThink").transform.GetChild(0).position);
         Engine.Run(0.4f);
     }
@@ -63,8 +68,7 @@ public class DressUpTests : EngineTest
         Assert.Equal(new[] { "Vay7" }, Worn("Vay"));
         Assert.Equal(new[] { "Ao1" }, Worn("Ao"));
         Assert.Equal(new[] { "Quan3" }, Worn("Quan"));
-        Engine.Tap(Find("ChuquanThink").transform.GetChild(0).position);
-        Engine.Run(0.4f);
+        OpenDressUp();
         Assert.True(Shown("GrDressup"));
 
         Picker<ThayVay>("ThoMay").BtThayVay(1);
