@@ -57,13 +57,15 @@ public class BtCuc : MonoBehaviour {
 				}
 			}
 			// The "Xoa" tag is how KeoCucDinh finds this bar to destroy it.
-			xoa.tag="Xoa";
+			if (xoa != null)
+				xoa.tag="Xoa";
 		} else if (count == 1) {
 			//ngược lại của trên 
 			gameObject.GetComponent <Animator> ().enabled=true;
 			ConTrollerSound.sound.CallSoundGame(2);
 			count=0;
-			Destroy(xoa.gameObject);
+			if (xoa != null)
+				Destroy(xoa.gameObject);
 			if(hdLayCuc!=null){
 				hdLayCuc.SetActive(false);
 			}

@@ -42,6 +42,11 @@ public class Capture : MonoBehaviour {
 		// A mask of -1 renders every layer.
 		camera.cullingMask = -1;
 		camera.targetTexture = renderTexture;
+		// The last capture's texture and its preview sprite are released before a new one is made.
+		if (screenShot != null) {
+			Destroy(imgKhunghinh.sprite);
+			Destroy(screenShot);
+		}
 		screenShot = new Texture2D (renderTexture.width, renderTexture.height, TextureFormat.RGB24, false);
 
 		camera.Render();
@@ -77,7 +82,7 @@ public class Capture : MonoBehaviour {
 		byte[] bytes = screenShot.EncodeToPNG();
 		// The time format comes before the date in the name, so two saves in the same second
 		// overwrite the same file.
-		var filename = "/mnt/sdcard/Restaurant Cooking Challenge" + System.DateTime.Now.ToString("hhmmssMMddyyyy") + ".png";
+		var filename = Path.Combine(Application.persistentDataPath, "Restaurant Cooking Challenge" + System.DateTime.Now.ToString("HHmmssMMddyyyy") + ".png");
 		File.WriteAllBytes(filename, bytes);
 	}
 }

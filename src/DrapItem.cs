@@ -40,6 +40,7 @@ public class DrapItem : MonoBehaviour {
     public bool DisableAnimatorWhenDrap;
     public GameObject GrButtonSetting;
     Vector3 RotateValueDefault;
+    Tweener tweenRotate;
     bool moving;
 	/// <summary>
 	/// Sprite_Up and the default rotation are captured here, so they are the values restored after
@@ -104,11 +105,11 @@ public class DrapItem : MonoBehaviour {
         }
         if (IsRotateDrap)
         {
-            // Tilts the item over 0.3 s while it is held; OnMouseUp snaps it back instantly with a
-            // zero-length tween.
+            // Tilts the item over 0.3 s while it is held; OnMouseUp stops the tilt and snaps it back
+            // instantly with a zero-length tween.
             TweenParms parms = new TweenParms();
             parms.Prop("rotation", RotateValue);
-            HOTween.To(transform, 0.3f, parms);
+            tweenRotate = HOTween.To(transform, 0.3f, parms);
         }
 	}
     public void PlayAudio()
@@ -147,6 +148,8 @@ public class DrapItem : MonoBehaviour {
         }
         if (IsRotateDrap)
         {
+            if (tweenRotate != null)
+                tweenRotate.Kill();
             TweenParms parms = new TweenParms();
             parms.Prop("rotation", RotateValueDefault,false);
             HOTween.To(transform, 0, parms);

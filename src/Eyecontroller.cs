@@ -16,7 +16,8 @@ public class EyeController : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		Vector3 mouth = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+		// The pointer is taken into the parent's space, where center is.
+		Vector3 mouth = transform.parent.InverseTransformPoint(Camera.main.ScreenToWorldPoint(Input.mousePosition));
         // The direction from the centre towards the pointer, normalized.
         mouth.z = 0;
         Vector3 offset = mouth - center;

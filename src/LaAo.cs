@@ -67,7 +67,8 @@ public class LaAo : MonoBehaviour {
 	void OnTriggerExit2D(Collider2D other){
 		if (other.gameObject.name == "BanLa") {
 			khoi=false;
-			smoke.SetActive (false);
+			if (smoke != null)
+				smoke.SetActive (false);
 		}
 	}
 }

@@ -36,7 +36,7 @@ public class ThuocDo : MonoBehaviour {
 		}
 
 
-		if(gameObject.GetComponent<Slider> ().value>0.1f){
+		if(gameObject.GetComponent<Slider> ().value>0.1f && HdDo!=null){
 			Destroy (HdDo.gameObject);
 		}
 

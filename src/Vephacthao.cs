@@ -50,8 +50,8 @@ public class Vephacthao : MonoBehaviour {
 				
 			}
 			// When every point is reached, the hint stops, IsDoneAction is set, and the finish
-			// sound plays if a SoundSmile object exists.
-			if(indexForCheck==PointTarget.Length)
+			// sound plays if a SoundSmile object exists; later contacts skip this.
+			if(indexForCheck==PointTarget.Length && !IsDoneAction)
 			{
 				HelpControl.GetComponent<HelpLine>().StopHelp();
 				IsDoneAction=true;

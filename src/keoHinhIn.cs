@@ -18,7 +18,7 @@ public class KeoHinhIn : MonoBehaviour {
 	void Start () {
 		
 		ao = GameObject.FindGameObjectWithTag ("Ao");
-		// The bar is found at Start and destroyed on the first press.
+		// The bar is found at Start and destroyed on the first press; later presses find it gone.
 		thanhChon= GameObject.FindGameObjectWithTag ("Xoa");
 		cha= GameObject.FindGameObjectWithTag ("par");
 
@@ -36,7 +36,8 @@ public class KeoHinhIn : MonoBehaviour {
 		offSet = (Vector2)transform.position - (Vector2)Camera.main.ScreenToWorldPoint (Input.mousePosition);
 		transform.GetComponent <SpriteRenderer>().sortingOrder=14;
 		transform.parent = cha.transform;
-		Destroy (thanhChon.gameObject);
+		if (thanhChon != null)
+			Destroy (thanhChon.gameObject);
 	}
 	void OnMouseDrag(){
 		Vector2 position = (Vector2)Camera.main.ScreenToWorldPoint(Input.mousePosition);

@@ -33,6 +33,7 @@ namespace Holoville.HOTween
         readonly TweenParms parms;
         float elapsed;
         internal bool complete;
+        bool killed;
         TweenDelegate.TweenCallback onComplete;
 
         internal Tweener(Object target, float duration, TweenParms parms)
@@ -41,6 +42,9 @@ namespace Holoville.HOTween
             foreach (var p in parms.props) p.Startup(target);
             if (duration <= 0) Apply(1);
         }
+
+        /// <summary>Stops the tween where it is, without its callback.</summary>
+        public void Kill() { killed = complete = true; }
 
         public Tweener ApplyCallback(CallbackType type, TweenDelegate.TweenCallback callback)
         {
@@ -51,7 +55,7 @@ namespace Holoville.HOTween
         /// <summary>Moves on by dt; true once the tween is over.</summary>
         internal bool Update(float dt)
         {
-            if (target == null) return true;
+            if (target == null || killed) return true;
             elapsed += dt;
             if (!complete) Apply(duration <= 0 ? 1 : Mathf.Clamp01(elapsed / duration));
             if (!complete) return false;

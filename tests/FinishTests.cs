@@ -169,8 +169,7 @@ public class FinishTests : EngineTest
     [Fact]
     public void ThePhotoIsSavedAsAPngAndTheFirstSaveOpensTheChecklist()
     {
-        Directory.CreateDirectory("/mnt/sdcard");
-        var before = Directory.GetFiles("/mnt/sdcard", "*.png");
+        var before = Directory.GetFiles(Application.persistentDataPath, "*.png");
         Find("BtChupAnh").SetActive(true);
         Engine.Tap(At("BtChupAnh"));
         Engine.Run(0.4f);
@@ -181,7 +180,7 @@ public class FinishTests : EngineTest
 
         Engine.Tap(At("BtSave"));
         Engine.Run(0.4f);
-        var saved = Directory.GetFiles("/mnt/sdcard", "*.png").Except(before).ToArray();
+        var saved = Directory.GetFiles(Application.persistentDataPath, "*.png").Except(before).ToArray();
         try
         {
             var png = File.ReadAllBytes(Assert.Single(saved));
@@ -204,7 +203,7 @@ public class FinishTests : EngineTest
         Engine.Run(0.4f);
         Engine.Tap(At("BtSave"));
         Engine.Run(0.4f);
-        foreach (var f in Directory.GetFiles("/mnt/sdcard", "*.png").Except(before)) File.Delete(f);
+        foreach (var f in Directory.GetFiles(Application.persistentDataPath, "*.png").Except(before)) File.Delete(f);
         Assert.False(Shown("PopupChecklist"));
     }
 

@@ -44,6 +44,12 @@ public class SewTests : EngineTest
         Trace("Phan", "Diem0", "Diem1", "Diem2", "Diem3");
         Assert.All(new[] { "Diem0", "Diem3", "So2" }, p => Assert.Equal(Color.red, Colour(p)));
         Assert.True(Shown("Duong1") && Shown("Duong2") && Shown("Duong3"));
+        var smile = Find("SoundSmile").GetComponent<AudioSource>();
+        Assert.Equal(1, smile.playCount);
+        Engine.Run(1.1f);
+        Engine.Move(At("Diem2"));
+        Engine.Step();
+        Assert.Equal(1, smile.playCount);
         Engine.Release();
         Engine.Step();
         Assert.Null(Find("Phan"));

@@ -154,6 +154,9 @@ public class SharedTests : EngineTest
         Assert.Equal(new Vector3(0.015f, 0, 0), Find("Eye").transform.localPosition);
         Engine.Move(new Vector3(0, -5));
         Assert.Equal(new Vector3(0, -0.015f, 0), Find("Eye").transform.localPosition);
+        Find("Char").transform.position = new Vector3(10, 0);
+        Engine.Move(new Vector3(5, 0));
+        Assert.Equal(new Vector3(-0.015f, 0, 0), Find("Eye").transform.localPosition);
     }
 
     MollyTalk Popup(AudioClip talk)

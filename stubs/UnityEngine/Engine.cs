@@ -194,6 +194,7 @@ namespace UnityEngine
                 if (o.destroyed) continue;
                 if (o is GameObject go) DestroyNow(go);
                 else if (o is Component c && !(c is Transform)) { c.destroyed = true; c.gameObject.components.Remove(c); CallDestroy(c); }
+                else if (!(o is Component)) o.destroyed = true;
             }
             if (pendingLoad != null) { var name = pendingLoad; pendingLoad = null; LoadScene(name); }
             Input.EndFrame();
@@ -261,6 +262,8 @@ namespace UnityEngine
             else Debug.LogError("Scene '" + name + "' couldn't be loaded: it is not registered");
         }
         public static void Quit() { Engine.QuitRequested = true; Debug.Log("Application.Quit"); }
+        /// <summary>The app's own writable folder: here one under this machine's temp folder, made on first use.</summary>
+        public static string persistentDataPath => System.IO.Directory.CreateDirectory(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "persistentData")).FullName;
     }
 
     public static class PlayerPrefs
