@@ -32,7 +32,7 @@ public class BuyerThink : MonoBehaviour {
 						int a = Random.Range (0, 12);
 						// listRd starts as -1, a value no dress has, so every dress 0 to 11 can
 						// be drawn.
-						if (CheckNotExitValue (a) == true) {
+						if (CheckNotExistValue (a) == true) {
 								listRd [indexTmp] = a;
 								indexTmp++;
 								Init ();
@@ -47,7 +47,7 @@ public class BuyerThink : MonoBehaviour {
 			PopupSelectDress.GetComponent<PopupSelectDress>().Load(listRd);
 				}
 		}
-		bool CheckNotExitValue(int v)
+		bool CheckNotExistValue(int v)
 		{
 				for (int i = 0; i < listRd.Length; i++) {
 						if (listRd [i] == v)

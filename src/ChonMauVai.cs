@@ -60,12 +60,9 @@ public class ChonMauVai : MonoBehaviour {
 
 	}
 
-	/// <summary>
-	/// thuoc here is the dropped button, not the field of the same name.
-	/// </summary>
-	IEnumerator xoaCodeThuoc(GameObject thuoc){
+	IEnumerator xoaCodeThuoc(GameObject btThuoc){
 		yield return new WaitForSeconds (1f);
-		Destroy (thuoc.GetComponent<Keobt> ());
+		Destroy (btThuoc.GetComponent<Keobt> ());
 	}
 	IEnumerator nextBuoc(){
 

@@ -17,10 +17,10 @@ public class EyeController : MonoBehaviour {
 	void Update () {
 
 		// The pointer is taken into the parent's space, where center is.
-		Vector3 mouth = transform.parent.InverseTransformPoint(Camera.main.ScreenToWorldPoint(Input.mousePosition));
+		Vector3 mouse = transform.parent.InverseTransformPoint(Camera.main.ScreenToWorldPoint(Input.mousePosition));
         // The direction from the centre towards the pointer, normalized.
-        mouth.z = 0;
-        Vector3 offset = mouth - center;
+        mouse.z = 0;
+        Vector3 offset = mouse - center;
         // Has no length when the pointer is exactly at center, and the division then gives NaN.
         offset /= offset.magnitude;
         // Scale the direction to the movement distance.
