@@ -262,8 +262,7 @@ public class DrapItem : MonoBehaviour {
         if (DisableAnimatorWhenDrap)
         {
             GetComponent<Animator>().enabled = true;
-            int k=GetComponent<ActiveToPlay>().StateAnimatorActive;
-            GetComponent<Animator>().SetInteger("state", k);
+            GetComponent<Animator>().SetInteger("state", GetComponent<ActiveToPlay>().StateAnimatorActive);
         }
         
         // If the item was picked up again before this ran, leave the drag state alone.

@@ -13,8 +13,6 @@ public class GetLocalPosToUseDrap : MonoBehaviour {
 	/// Public so the resting position can be captured again after the item is moved elsewhere.
 	/// </summary>
 	public void GetLocal(){
-		Vector3 k=transform.localPosition;
-        
-		GetComponent<DrapItem>().positionDefaultToUse=k;
+		GetComponent<DrapItem>().positionDefaultToUse=transform.localPosition;
 	}
 }

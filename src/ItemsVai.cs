@@ -37,7 +37,7 @@ public class ItemsVai : MonoBehaviour {
 		if (GetComponent<Collider2D> ().enabled && keo) {
 			Vector2 newPos = (Vector2)Camera.main.ScreenToWorldPoint (Input.mousePosition);
 
-			transform.position = (Vector2)newPos + offSet;
+			transform.position = newPos + offSet;
 		}
 	}
 

@@ -50,7 +50,7 @@ public class KeoVatThanhToan : MonoBehaviour {
 	void OnMouseDrag(){
 		if((gameObject.GetComponent<Collider2D> ().enabled == true)&&(keo)){
 			Vector2 newPostion = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-			transform.position = new Vector2(newPostion.x, newPostion.y) + offSet;
+			transform.position = newPostion + offSet;
 		}
 	}//end
 	

@@ -43,7 +43,7 @@ public class Keobt : MonoBehaviour {
 		if (GetComponent<Collider2D> ().enabled && keo) {
 			Vector2 newPos = (Vector2)Camera.main.ScreenToWorldPoint (Input.mousePosition);
 
-			transform.position = (Vector2)newPos + offSet;
+			transform.position = newPos + offSet;
 		}
 	}
 

@@ -31,7 +31,7 @@ public class ThayVay : MonoBehaviour {
 		ConTrollerSound.sound.CallSoundThoMayCuoi ();
 
 		// The effect spawns at this object, not at the chosen dress.
-		Instantiate(effect,new Vector3(transform.position.x,transform.position.y,transform.position.z),Quaternion.identity);
+		Instantiate(effect,transform.position,Quaternion.identity);
 
 		for (int i = 0; i < vay.Length; i++) {
 			if( id == i){
